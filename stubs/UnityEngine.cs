@@ -64,12 +64,13 @@ namespace UnityEngine {
 		public GameObject(string name){ this.name = name; all.Add(this); transform = AddComponent<Transform>(); }
 		public Collider collider => GetComponent<Collider>();
 		public static GameObject FindGameObjectWithTag(string tag) => all.FindLast(g => g.tag == tag);
-		public T GetComponent<T>() where T : Component => (T)components.Find(c => c is T);
+		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+		Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		
 		Component AddComponent(Type type){
 			foreach(RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true)){
-				if(!components.Exists(c => required.type.IsInstanceOfType(c))) AddComponent(required.type);
+				if(GetComponent(required.type) == null) AddComponent(required.type);
 			}
 			Component component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
