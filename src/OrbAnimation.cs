@@ -69,7 +69,7 @@ public class OrbAnimation : MonoBehaviour {
 		}
 		
 		// Shadow runs from shadowSize to shadowSize + 1 and is largest when the orb is lowest.
-		float shadow = ((this._bobDirection)? 1.0f - this._bobLerp : this._bobLerp) /1.0f + this.shadowSize;
+		float shadow = ((this._bobDirection)? 1.0f - this._bobLerp : this._bobLerp) + this.shadowSize;
 		this._shadowTransform.localScale = new Vector3(shadow, shadow, shadow);
 	}
 }
