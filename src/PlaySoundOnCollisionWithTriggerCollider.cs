@@ -14,11 +14,11 @@ public class PlaySoundOnCollisionWithTriggerCollider : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider col) {
 		Debug.Log("I touched you!");
-		// playerBounds is the player's extent toward this object; the sound plays only within that
-		// plus collisionRadius.
+		// playerExtent is how far the player reaches toward this object; the sound plays only within
+		// that plus collisionRadius.
 		Vector3 closestPoint = this._player.collider.ClosestPointOnBounds(transform.position);
-		float playerBounds = Vector3.Distance(_player.transform.position, closestPoint);
-		if(Vector3.Distance(transform.position, _player.transform.position) <= collisionRadius + playerBounds){
+		float playerExtent = Vector3.Distance(_player.transform.position, closestPoint);
+		if(Vector3.Distance(transform.position, _player.transform.position) <= collisionRadius + playerExtent){
 			if(!this.played){
 				audio.PlayOneShot(this.snd);
 				Debug.Log("I tried to play"+this.snd);
